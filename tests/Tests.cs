@@ -1,12 +1,42 @@
 using System;
 using System.IO;
+using System.Linq;
 using MyDOGE.AppSettings;
+using QuickVapeCalc;
 using Xamarin.Essentials;
+using Xamarin.Forms;
 using Xunit;
 
 // One class, so that the tests, which share Application.Current and the console, run one at a time.
 public class Tests
 {
+	static Page Tab(string title)
+	{
+		var tabs = (TabbedPage)new App().MainPage;
+		tabs.Layout(360, 640);
+		return tabs.Children.First(p => p.Title == title);
+	}
+
+	// Types into the tab's Entries and returns its results: the Labels that show a number.
+	static string[] Results(string title, params string[] input)
+	{
+		var page = Tab(title);
+		foreach (var (entry, text) in page.Descendants().OfType<Entry>().Zip(input)) entry.Text = text;
+		return page.Descendants().OfType<Label>().Select(l => l.Text).Where(t => char.IsDigit(t[0])).ToArray();
+	}
+
+	[Fact]
+	public void Mix() => Assert.Equal(new[] { "127.50", "22.50" }, Results("Mix", "150", "15"));
+
+	[Fact]
+	public void Juice() => Assert.Equal(new[] { "270" }, Results("Juice", "30", "10"));
+
+	[Fact]
+	public void Base() => Assert.Equal(new[] { "30" }, Results("Base", "90", "25"));
+
+	[Fact]
+	public void EmptyFieldLeavesValue() => Assert.Equal(new[] { "20" }, Results("Base", "", "10"));
+
 	[Fact]
 	public void DogeSettings()
 	{

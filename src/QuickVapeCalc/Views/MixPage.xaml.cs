@@ -1,0 +1,14 @@
+using QuickVapeCalc.ViewModels;
+using Xamarin.Forms;
+
+namespace QuickVapeCalc.Views
+{
+    public partial class MixPage : ContentPage
+    {
+        public MixPage()
+        {
+            InitializeComponent();
+            BindingContext = new MixViewModel();
+        }
+    }
+}
