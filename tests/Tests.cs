@@ -3,6 +3,8 @@ using System.IO;
 using System.Linq;
 using MyDOGE.AppSettings;
 using QuickVapeCalc;
+using QuickVapeCalc.CustomRenders;
+using QuickVapeCalc.Langres;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xunit;
@@ -25,6 +27,14 @@ public class Tests
 		return page.Descendants().OfType<Label>().Select(l => l.Text).Where(t => char.IsDigit(t[0])).ToArray();
 	}
 
+	static string Click(string text)
+	{
+		var output = new StringWriter();
+		Console.SetOut(output);
+		Tab(AboutPage.pagetitle).Descendants().OfType<Button>().First(b => b.Text == text).SendClicked();
+		return output.ToString().Trim();
+	}
+
 	[Fact]
 	public void Mix() => Assert.Equal(new[] { "127.50", "22.50" }, Results("Mix", "150", "15"));
 
@@ -36,6 +46,38 @@ public class Tests
 
 	[Fact]
 	public void EmptyFieldLeavesValue() => Assert.Equal(new[] { "20" }, Results("Base", "", "10"));
+
+	[Fact]
+	public void AboutShowsItsTexts()
+	{
+		var about = Tab(AboutPage.pagetitle).Descendants().ToArray();
+		Assert.Equal(new[] { "Quick Vape Calculator", AboutPage.info, AboutPage.disclaimer }, about.OfType<Label>().Select(l => l.Text));
+		Assert.Equal(new[] { AboutPage.likeus, AboutPage.followus, AboutPage.shareme },
+			about.OfType<Button>().Where(b => b.IsVisible).Select(b => b.Text));
+		Assert.Single(about.OfType<AdBanner>());
+	}
+
+	[Fact]
+	public void AboutLayoutFollowsSize()
+	{
+		var about = Tab(AboutPage.pagetitle);
+		var main = about.Descendants().OfType<StackLayout>().ElementAt(1);
+		Assert.Equal(StackOrientation.Horizontal, main.Orientation);
+		about.Layout(640, 360);
+		Assert.Equal(StackOrientation.Vertical, main.Orientation);
+		Application.Current.MainPage.Layout(640, 360);
+		Assert.Equal(StackOrientation.Horizontal, main.Orientation);
+	}
+
+	[Fact]
+	public void LikeUs() => Assert.Equal("Store review page opens market://details?id=" + AppInfo.PackageName, Click(AboutPage.likeus));
+
+	[Fact]
+	public void FollowUs() => Assert.Equal("Browser opens https://vapecalc-author.example/", Click(AboutPage.followus));
+
+	[Fact]
+	public void Share() => Assert.Equal(
+		"Share \"Share Web Link\": https://play.google.com/store/apps/details?id=com.velritia.quickvapecalc", Click(AboutPage.shareme));
 
 	[Fact]
 	public void DogeSettings()
