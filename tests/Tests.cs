@@ -39,7 +39,7 @@ public class Tests
 	public void Mix() => Assert.Equal(new[] { "127.50", "22.50" }, Results("Mix", "150", "15"));
 
 	[Fact]
-	public void Juice() => Assert.Equal(new[] { "270" }, Results("Juice", "30", "10"));
+	public void Juice() => Assert.Equal(new[] { "240" }, Results("Juice", "60", "20"));
 
 	[Fact]
 	public void Base() => Assert.Equal(new[] { "30" }, Results("Base", "90", "25"));
