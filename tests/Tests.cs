@@ -38,11 +38,20 @@ public class Tests
 	[Fact]
 	public void Mix() => Assert.Equal(new[] { "127.50", "22.50" }, Results("Mix", "150", "15"));
 
+	// A concentration that would divide by zero gives 0.
 	[Fact]
-	public void Juice() => Assert.Equal(new[] { "240" }, Results("Juice", "60", "20"));
+	public void Juice()
+	{
+		Assert.Equal(new[] { "240" }, Results("Juice", "60", "20"));
+		Assert.Equal(new[] { "0" }, Results("Juice", "60", "0"));
+	}
 
 	[Fact]
-	public void Base() => Assert.Equal(new[] { "30" }, Results("Base", "90", "25"));
+	public void Base()
+	{
+		Assert.Equal(new[] { "30" }, Results("Base", "90", "25"));
+		Assert.Equal(new[] { "0" }, Results("Base", "90", "100"));
+	}
 
 	[Fact]
 	public void EmptyFieldLeavesValue() => Assert.Equal(new[] { "20" }, Results("Base", "", "10"));

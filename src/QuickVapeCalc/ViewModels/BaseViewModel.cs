@@ -44,7 +44,7 @@ namespace QuickVapeCalc.ViewModels
             }
         }
 
-        public void Calculate() { _JuiceQtyRequired = BaseQty * JuiceConcentration / (100 - JuiceConcentration); }
+        public void Calculate() { _JuiceQtyRequired = JuiceConcentration == 100 ? 0 : BaseQty * JuiceConcentration / (100 - JuiceConcentration); }
 
         #region INotifyPropertyChanged Members
 

@@ -43,7 +43,7 @@ namespace QuickVapeCalc.ViewModels
             }
         }
 
-        public void Calculate() { _BaseQtyRequired = JuiceQty * 100 / JuiceConcentration - JuiceQty; }
+        public void Calculate() { _BaseQtyRequired = JuiceConcentration == 0 ? 0 : JuiceQty * 100 / JuiceConcentration - JuiceQty; }
 
         #region INotifyPropertyChanged Members
 
